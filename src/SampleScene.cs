@@ -82,12 +82,8 @@ namespace Lorrotix.Platform
 
         void receivePushUrl(string url)
         {
-            // int.Parse throws if the URL is not a whole number, so the toast below is skipped.
-            // Only the raw url string is shown to the user.
-            int linkURL = int.Parse( url );
-
             GPSDK.ShowToastMessage( "didReceivePushUrl : " + url );
-            print( "receivePushUrl : " + linkURL );
+            print( "receivePushUrl : " + url );
         }
 
         void finishedBilling(string state)
