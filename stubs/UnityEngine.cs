@@ -148,8 +148,8 @@ namespace UnityEngine
 
     public class GUISkin
     {
-        public GUIStyle button = new GUIStyle { name = "button", alignment = TextAnchor.MiddleCenter };
-        public GUIStyle box = new GUIStyle { name = "box", alignment = TextAnchor.UpperCenter };
+        public GUIStyle button = new GUIStyle { name = "button" };
+        public GUIStyle box = new GUIStyle { name = "box" };
         public GUIStyle label = new GUIStyle { name = "label" };
     }
 
