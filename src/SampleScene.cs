@@ -41,6 +41,12 @@ namespace Lorrotix.Platform
             GPListener.onAgreedTerms += agreedTerms;
         }
 
+        // Removes the terms handler that Start added, so a destroyed scene no longer gets it.
+        void OnDestroy()
+        {
+            GPListener.onAgreedTerms -= agreedTerms;
+        }
+
         void finishedLogin()
         {
             print( "finishedLogin" );
