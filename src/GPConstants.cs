@@ -26,12 +26,12 @@ namespace Lorrotix.Platform
 			/// Auto, Guest, Google Play and Game Center use values well apart from Facebook and
 			/// Google Plus at 0 and 1; new providers need unused numbers.
 			/// </summary>
-			EPlatformTypeAuto = 0x2710,
-			EPlatformTypeGuest = 0x3E8,
+			EPlatformTypeAuto = 10000,
+			EPlatformTypeGuest = 1000,
 			EPlatformTypeFacebook = 0,
 			EPlatformTypeGooglePlus = 1,
-			EPlatformTypeGooglePlay = 0x3E9,
-			EPlatformTypeGameCenter = 0x3EA,
+			EPlatformTypeGooglePlay = 1001,
+			EPlatformTypeGameCenter = 1002,
 		}
 
 		public enum EServiceMode
