@@ -170,19 +170,19 @@ namespace Lorrotix.Platform
                     guiBeta = guiBoxStyle;
                     guiReal = guiBtnStyle;
 
-                    GPSDK.setServiceMode( 0 );
+                    GPSDK.setServiceMode( (int)GPConstants.EServiceMode.EServiceModeBeta );
                 } else if (strServiceMode.ToLower() == "real") {
                     guiAlpha = guiBtnStyle;
                     guiBeta = guiBtnStyle;
                     guiReal = guiBoxStyle;
 
-                    GPSDK.setServiceMode( 1 );
+                    GPSDK.setServiceMode( (int)GPConstants.EServiceMode.EServiceModeReal );
                 } else {
                     guiAlpha = guiBoxStyle;
                     guiBeta = guiBtnStyle;
                     guiReal = guiBtnStyle;
 
-                    GPSDK.setServiceMode( -1 );
+                    GPSDK.setServiceMode( (int)GPConstants.EServiceMode.EServiceModeAlpha );
                 }
 
                 // Because the fields share instances, these assignments set the size on only two
@@ -212,21 +212,21 @@ namespace Lorrotix.Platform
                 guiAlpha = guiBoxStyle;
                 guiBeta = guiBtnStyle;
                 guiReal = guiBtnStyle;
-                GPSDK.setServiceMode( -1 );
+                GPSDK.setServiceMode( (int)GPConstants.EServiceMode.EServiceModeAlpha );
             }
             if (GUI.Button( new Rect( 160, 10, 160, 120 ), "Beta", guiBeta )) {
                 print( "Beta" );
                 guiAlpha = guiBtnStyle;
                 guiBeta = guiBoxStyle;
                 guiReal = guiBtnStyle;
-                GPSDK.setServiceMode( 0 );
+                GPSDK.setServiceMode( (int)GPConstants.EServiceMode.EServiceModeBeta );
             }
             if (GUI.Button( new Rect( 310, 10, 160, 120 ), "Real", guiReal )) {
                 print( "Real" );
                 guiAlpha = guiBtnStyle;
                 guiBeta = guiBtnStyle;
                 guiReal = guiBoxStyle;
-                GPSDK.setServiceMode( 1 );
+                GPSDK.setServiceMode( (int)GPConstants.EServiceMode.EServiceModeReal );
             }
             //---------------------- 서비스 / 상용 ----------------------
 

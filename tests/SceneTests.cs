@@ -36,7 +36,7 @@ public class SceneTests
     [Fact]
     public void ServiceModeIsDrawnAsBoxAndSwitched()
     {
-        GPSDK.setServiceMode( 0 );
+        GPSDK.setServiceMode( (int)GPConstants.EServiceMode.EServiceModeBeta );
         scene = Program.Load();
         Assert.Contains( "[box] (160, 10, 160, 120) Beta", output.ToString() );
         Assert.Equal( "beta", GPSDK.getServiceMode() );
